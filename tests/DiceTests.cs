@@ -4,7 +4,6 @@ using Xunit;
 
 public class DiceTests
 {
-    // As the example joins it.
     static DropAllDices Scene(int count)
     {
         DropAllDices dropAll = new GameObject().AddComponent<DropAllDices>();
@@ -81,6 +80,7 @@ public class DiceTests
             for (int frame = 0; frame < 3; frame++)
             {
                 dropAll.Update();
+                Assert.Equal(modes[m + 1], dropAll.mode);
                 foreach (DropDice die in dropAll.dropScript)
                 {
                     die.Update();
